@@ -27,6 +27,22 @@ public class CircleFinish : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// The ball entering the circle starts the finish: the next level is unlocked and the level up
+    /// page follows.
+    /// </summary>
+    public virtual void OnTriggerEnter2D(Collider2D collider)
+    {
+        if (collider.gameObject.tag == "Player")
+        {
+            this.player = collider.gameObject;
+            this.empty = true;
+            this.levelLockFun();
+            PlayerPrefs.SetInt(this.nameNextLevel, 1);
+            StartCoroutine("ShowAndGamePageLoad");
+        }
+    }
+
     public virtual void Update()
     {
         bool br = true;

@@ -1,0 +1,180 @@
+using UnityEngine;
+using Xunit;
+
+public class LevelTests : SceneTest
+{
+    private readonly PlayerController ball;
+
+    public LevelTests()
+    {
+        this.ball = Level<PlayerController>(typeof(LineController));
+        this.ball.allAttempts = 3;
+        this.ball.numberOfTargets = 1;
+        Host.Frame();
+    }
+
+    private Rigidbody2D Body => this.ball.GetComponent<Rigidbody2D>();
+
+    private TargetController Target(Color color)
+    {
+        var target = Build<TargetController>("target");
+        target.gameObject.tag = "TargetOn";
+        target.GetComponent<SpriteRenderer>().color = color;
+        target.player = this.ball.gameObject;
+        return target;
+    }
+
+    private CircleFinish Circle(string nameNextLevel)
+    {
+        var circle = Build<CircleFinish>("circleFinish");
+        circle.gameObject.SetActive(false);
+        circle.nameLevel = "1";
+        circle.nameNextLevel = nameNextLevel;
+        this.ball.circleFinish = circle.gameObject;
+        return circle;
+    }
+
+    /// <summary>A tap at the origin, then the frame in which the new aim line starts.</summary>
+    private static void Tap()
+    {
+        Host.MouseDown(new Vector3(0, 0, 0));
+        Host.Frame();
+        Host.Frame();
+    }
+
+    private static void Touch(TouchPhase phase, float x, float y)
+    {
+        Host.Touch(phase, new Vector3(x, y, 0));
+        Host.Frame();
+    }
+
+    [Fact]
+    public void TouchDragAndReleaseFlingsTheBallOppositeTheDrag()
+    {
+        Tap();
+        var line = GameObject.Find("line(Clone)");
+        Touch(TouchPhase.Moved, 1, 1);
+        Assert.Equal(1.414f, line.transform.localScale.x, 3);
+        Assert.Equal(45f, line.transform.rotation.eulerAngles.z, 3);
+        Touch(TouchPhase.Moved, 3, 3);
+        Assert.Equal(1.414f, line.transform.localScale.x, 3);
+        Touch(TouchPhase.Ended, 1, 1);
+        // -1 x 1.414 x 120 on each axis, for one physics step of 0.02 s.
+        Assert.Equal(-3.394f, this.Body.velocity.x, 3);
+        Assert.Equal(2, this.ball.allAttempts);
+        Assert.True(this.ball.GetComponent<AudioSource>().isPlaying);
+        Assert.Null(GameObject.Find("line(Clone)"));
+    }
+
+    [Fact]
+    public void MouseFlingMovesTheBallButUsesNoAttempt()
+    {
+        Tap();
+        Host.MouseDrag(new Vector3(1, 1, 0));
+        Host.Frame();
+        Host.MouseUp();
+        Host.Frame();
+        Assert.True(this.Body.velocity.x < -3);
+        Assert.Equal(3, this.ball.allAttempts);
+        Assert.Null(GameObject.Find("line(Clone)"));
+    }
+
+    [Fact]
+    public void FlingWithAnAxisWithinOneIsDropped()
+    {
+        Tap();
+        Touch(TouchPhase.Moved, 1, 0);
+        Touch(TouchPhase.Ended, 1, 0);
+        Assert.Equal(new Vector2(0, 0), this.Body.velocity);
+        Assert.Equal(3, this.ball.allAttempts);
+        Assert.NotNull(GameObject.Find("line(Clone)"));
+    }
+
+    [Fact]
+    public void NoAimLineWithoutAttemptsOrOverTheLevelUpPage()
+    {
+        this.ball.levelup.SetActive(true);
+        Tap();
+        Assert.Null(GameObject.Find("line(Clone)"));
+        this.ball.levelup.SetActive(false);
+        this.ball.allAttempts = 0;
+        this.ball.gameover1 = true;
+        Tap();
+        Assert.Null(GameObject.Find("line(Clone)"));
+    }
+
+    [Fact]
+    public void BallSlowsAndRestsIntoGameOverWithNoAttemptsLeft()
+    {
+        this.ball.allAttempts = 0;
+        this.Body.velocity = new Vector2(0.5f, -0.25f);
+        Host.Frame();
+        Assert.Equal(0.49f, this.Body.velocity.x, 4);
+        Assert.Equal(-0.24f, this.Body.velocity.y, 4);
+        Assert.False(this.ball.curtainOpen.activeSelf);
+        Host.Run(1);
+        Assert.True(this.Body.isKinematic);
+        Assert.True(this.ball.curtainOpen.activeSelf);
+        Host.Run(0.8f);
+        Assert.False(this.ball.curtainOpen.activeSelf);
+        Assert.True(this.ball.gameover.activeSelf);
+    }
+
+    [Fact]
+    public void TargetsColourTheTrailAndBlotAndRaiseTheTone()
+    {
+        var red = this.Target(new Color(1, 0, 0, 1));
+        var blue = this.Target(new Color(0, 0, 1, 1));
+        this.ball.numberOfTargets = 2;
+        Host.Meet("OnTriggerEnter2D", red.gameObject, this.ball.gameObject);
+        Host.Frame();
+        Assert.Equal("TargetOff", red.gameObject.tag);
+        Assert.True(red.targetOn.activeSelf && red.GetComponent<AudioSource>().isPlaying);
+        Assert.Equal(new Color(1, 0, 0, 1), red.blot.GetComponent<SpriteRenderer>().color);
+        Assert.Equal(-99, red.blot.GetComponent<SpriteRenderer>().sortingOrder);
+        Host.Meet("OnTriggerEnter2D", red.gameObject, this.ball.gameObject);
+        Host.Frame();
+        Assert.Equal(1, this.ball.hitTargets);
+        Host.Meet("OnTriggerEnter2D", blue.gameObject, this.ball.gameObject);
+        Host.Frame();
+        Host.Frame();
+        Assert.Equal(2, this.ball.hitTargets);
+        Assert.Equal(1.05f, blue.GetComponent<AudioSource>().pitch, 4);
+        Assert.Equal(-97, blue.blot.GetComponent<SpriteRenderer>().sortingOrder);
+        // The earlier trails let go once another target is touched; the newest stays on the ball.
+        var trail = (TrailRenderer)this.ball.transform.GetChild(0).GetComponent(typeof(TrailRenderer));
+        Assert.Equal(new Color(0, 0, 1, 1), trail.material.color);
+        Assert.Equal(-96, trail.sortingOrder);
+    }
+
+    [Fact]
+    public void FinishSavesTheAttemptsUnlocksTheNextLevelAndShowsLevelUp()
+    {
+        var target = this.Target(new Color(1, 0, 0, 1));
+        var circle = this.Circle("2");
+        this.ball.allAttempts = 2;
+        circle.GameOverPage.SetActive(true);
+        Host.Meet("OnTriggerEnter2D", target.gameObject, this.ball.gameObject);
+        Host.Frame();
+        Assert.True(circle.gameObject.activeSelf);
+        Host.Meet("OnTriggerEnter2D", circle.gameObject, this.ball.gameObject);
+        Host.Run(1);
+        Assert.Equal(2, PlayerPrefs.GetInt("allAttempts1"));
+        Assert.Equal(2, PlayerPrefs.GetInt("highScore1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("2"));
+        Assert.Equal(1, this.Count("CustomEvent LevelUnlock level=2"));
+        Assert.True(circle.LevelUp.activeSelf);
+        Assert.False(circle.GameOverPage.activeSelf);
+    }
+
+    [Fact]
+    public void FinishBeforeTheMenuSendsNoUnlockEvent()
+    {
+        var circle = this.Circle("Menu");
+        circle.gameObject.SetActive(true);
+        Host.Meet("OnTriggerEnter2D", circle.gameObject, this.ball.gameObject);
+        Host.Run(1);
+        Assert.True(circle.LevelUp.activeSelf);
+        Assert.DoesNotContain(this.Console_, line => line.StartsWith("CustomEvent LevelUnlock"));
+    }
+}
