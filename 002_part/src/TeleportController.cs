@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays the teleport sound when the player enters, as long as sound is on.
+/// Moves the player to the other teleport when it enters, and plays the teleport sound as long as
+/// sound is on.
 /// </summary>
 [System.Serializable]
 public class TeleportController : MonoBehaviour {
@@ -13,6 +14,7 @@ public class TeleportController : MonoBehaviour {
 	void OnTriggerEnter2D (Collider2D collider){
 		if(collider.gameObject.tag == "Player"){
 				empty = true;
+			player.transform.position = otherTeleport.position;
 			if(PlayerPrefs.GetInt("SoundBoolean") == 0)
 				GetComponent<AudioSource>().Play();
 		}
