@@ -47,9 +47,6 @@ public class NextLevelSipk : MonoBehaviour
 
     public void OnMouseUp()
     {
-        // The next level is unlocked whether or not a skip was left; only the decrement is
-        // guarded.
-        PlayerPrefs.SetInt(nameNextLevel, 1);
         sikpCountText.text = sikpCount + " Skips Remaining";
         if (sikpCount > 0)
             print("sikpCount" + sikpCount);
@@ -57,11 +54,16 @@ public class NextLevelSipk : MonoBehaviour
         // field.
         sikpCount = PlayerPrefs.GetInt("SikpCount");
         Debug.Log("TE-- " + sikpCount);
+        // A skip left is used and unlocks the next level; with none, nothing is unlocked or
+        // loaded, since skips are what the shop sells.
         if (sikpCount > 0)
         {
             sikpCount = sikpCount - 1;
             PlayerPrefs.SetInt("SikpCount", sikpCount); 
+            PlayerPrefs.SetInt(nameNextLevel, 1);
         }
+        else
+            return;
         
        
         Time.timeScale = 1;
