@@ -177,4 +177,142 @@ public class LevelTests : SceneTest
         Assert.True(circle.LevelUp.activeSelf);
         Assert.DoesNotContain(this.Console_, line => line.StartsWith("CustomEvent LevelUnlock"));
     }
+
+    [Fact]
+    public void BoosterKicksTheBallThenWaitsTenFrames()
+    {
+        var booster = Build<BoosterController>("booster");
+        booster.gameObject.AddComponent<Animation>();
+        Host.Run(0.22f);
+        Host.Meet("OnCollisionEnter2D", booster.gameObject, this.ball.gameObject);
+        Host.Meet("OnCollisionEnter2D", booster.gameObject, this.ball.gameObject);
+        Assert.Equal(new Vector2(15, 15), this.Body.velocity);
+        Assert.True(booster.GetComponent<AudioSource>().isPlaying && booster.GetComponent<Animation>().IsPlaying(""));
+        Host.Run(0.22f);
+        var velocity = this.Body.velocity;
+        Host.Meet("OnCollisionEnter2D", booster.gameObject, this.ball.gameObject);
+        Assert.Equal(velocity.x + 15, this.Body.velocity.x, 4);
+    }
+
+    [Fact]
+    public void FunnelTakesTheBallAndReloadsTheLevel()
+    {
+        var funnel = Build<FunnelController>("funnel");
+        funnel.player = this.ball.gameObject;
+        funnel.transform.position = new Vector3(0.5f, 0, 0);
+        Host.Frame();
+        Assert.True(funnel.col.activeSelf);
+        Assert.False(this.ball.enabled);
+        for (int i = 0; i < 15; i++)
+            Host.Meet("OnTriggerStay2D", funnel.gameObject, this.ball.gameObject);
+        Assert.True(this.Body.isKinematic && funnel.curtainOpen.activeSelf);
+        Assert.Equal(0.5f, this.ball.transform.position.x);
+        Assert.Equal(0.85f, this.ball.transform.localScale.x, 4);
+        Host.Run(0.5f);
+        Assert.Equal(2, this.Count("LoadLevel 1"));
+    }
+
+    [Fact]
+    public void ElectricFunnelPullsOnlyWhileSwitchedOn()
+    {
+        var funnel = Build<Funnelelectric>("funnel");
+        funnel.player = this.ball.gameObject;
+        Host.Frame();
+        Assert.False(funnel.col.activeSelf);
+        Assert.True(this.ball.enabled);
+        funnel.funelectricBool = true;
+        Host.Frame();
+        Assert.True(funnel.col.activeSelf);
+        Assert.False(this.ball.enabled);
+    }
+
+    [Fact]
+    public void StopBallAndDoorButtons()
+    {
+        foreach (var tag in new[] { "stopball", "buttonDoor", "buttonDoor1", "buttonDoor2" })
+            Host.Meet("OnTriggerEnter2D", new GameObject(tag) { tag = tag }, this.ball.gameObject);
+        Assert.False(this.Body.isKinematic);
+        Assert.False(this.ball.door.activeSelf || this.ball.door1.activeSelf || this.ball.door2.activeSelf);
+        Assert.True(this.ball.doorOff.activeSelf && this.ball.door1Off.activeSelf);
+    }
+
+    [Fact]
+    public void TeleportMovesTheBallToItsPartner()
+    {
+        var teleport = Build<TeleportController>("teleport");
+        teleport.player = this.ball.gameObject;
+        teleport.otherTeleport.position = new Vector3(4, 2, 0);
+        Host.Meet("OnTriggerEnter2D", teleport.gameObject, this.ball.gameObject);
+        Assert.Equal(new Vector3(4, 2, 0), this.ball.transform.position);
+        Assert.True(teleport.GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void PauseAndRestart()
+    {
+        var pause = Build<PauseButton>("pause");
+        var play = Build<PlayButton>("play");
+        pause.player = play.player = this.ball.gameObject;
+        Host.Click(pause.gameObject);
+        Assert.False(this.ball.enabled);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(pause.window.activeSelf);
+        Host.Click(play.gameObject);
+        Assert.True(this.ball.enabled);
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(play.window.activeSelf);
+        var restartGame = Build<RestartGame>("restartGame");
+        restartGame.player = this.ball.gameObject;
+        Host.Click(restartGame.gameObject);
+        Assert.False(this.ball.enabled);
+        Assert.Equal(0, Time.timeScale);
+        Host.Click(Build<RestartButton>("restart").gameObject);
+        Host.Run(0.5f);
+        Assert.Equal(2, this.Count("LoadLevel 1"));
+        Host.Click(Build<MenuButton>("menu").gameObject);
+        Host.Run(0.5f);
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void NextLevelLoadsIt()
+    {
+        var next = Build<NextLevel>("next");
+        next.nameNextLevel = "2";
+        Host.Click(next.gameObject);
+        Host.Run(0.5f);
+        Assert.Equal("2", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void SkipUsesOneToUnlockAndLoadTheNextLevel()
+    {
+        PlayerPrefs.SetInt("SikpCount", 1);
+        var skip = Build<NextLevelSipk>("skip");
+        skip.nameNextLevel = "2";
+        skip.sikpCountTextGameObjcet.SetActive(true);
+        Host.Frame();
+        Assert.Equal("1 Skips Remaining", skip.sikpCountText.text);
+        Assert.False(skip.Shopbtn.activeSelf);
+        Host.Click(skip.gameObject);
+        Assert.Equal(0, PlayerPrefs.GetInt("SikpCount"));
+        Assert.Equal(1, PlayerPrefs.GetInt("2"));
+        Host.Run(0.5f);
+        Assert.Equal("2", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void SkipWithNoneLeftOffersTheShopAndLoadsNothing()
+    {
+        var skip = Build<NextLevelSipk>("skip");
+        skip.nameNextLevel = "2";
+        skip.sikpCountTextGameObjcet.SetActive(true);
+        Host.Frame();
+        Assert.False(skip.sikpCountTextGameObjcet.activeSelf);
+        Assert.True(skip.sikpText1.activeSelf && skip.Shopbtn.activeSelf);
+        Host.Click(skip.gameObject);
+        Host.Run(0.5f);
+        Assert.False(PlayerPrefs.HasKey("2"));
+        Assert.Equal("1", Application.loadedLevelName);
+    }
 }
