@@ -26,6 +26,7 @@ public class LevelButton : MonoBehaviour
         {
             this.Card2.interactable = true;
             var medalsManager = GameObject.Find("medalsManager");
+            medalsManager.GetComponent<medalsManager>().medalsLoad();
         }
     }
 
