@@ -10,6 +10,8 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
 
+        public override string ToString() => this.name;
+
         public static void Destroy(Object obj)
         {
             if (obj is GameObject gameObject)
