@@ -50,4 +50,45 @@ public class TutorialTests : SceneTest
         Tap();
         Assert.NotNull(GameObject.Find("line(Clone)"));
     }
+
+    [Fact]
+    public void TutorialCopiesPlayTheLevelThrough()
+    {
+        var ball = this.Tutorial(1);
+        var target = Build<TargetController_Tutorial>("target");
+        target.gameObject.tag = "TargetOn";
+        target.player = ball.gameObject;
+        var circle = Build<CircleFinish_Tutorial>("circleFinish");
+        circle.gameObject.SetActive(false);
+        circle.nameLevel = "1";
+        circle.nameNextLevel = "2";
+        ball.circleFinish = circle.gameObject;
+        var pause = Build<PauseButton_Tutorial>("pause");
+        var play = Build<PlayButton_Tutorial>("play");
+        pause.player = play.player = ball.gameObject;
+        Tap();
+        Host.Frame();
+        Host.Touch(TouchPhase.Moved, new Vector3(1, 1, 0));
+        Host.Frame();
+        Host.Touch(TouchPhase.Ended, new Vector3(1, 1, 0));
+        Host.Frame();
+        Assert.Equal(2, ball.allAttempts);
+        Assert.True(ball.GetComponent<Rigidbody2D>().velocity.x < -3);
+        Host.Click(pause.gameObject);
+        Assert.False(ball.enabled);
+        Assert.True(Time.timeScale == 0 && pause.window.activeSelf);
+        Host.Click(play.gameObject);
+        Assert.True(ball.enabled && Time.timeScale == 1);
+        Host.Meet("OnTriggerEnter2D", target.gameObject, ball.gameObject);
+        Host.Frame();
+        Assert.True(target.targetOn.activeSelf);
+        Assert.NotNull(ball.transform.GetChild(0).GetComponent<TrailRendererController_Tutorial>());
+        Assert.True(circle.gameObject.activeSelf);
+        Host.Meet("OnTriggerEnter2D", circle.gameObject, ball.gameObject);
+        Host.Run(1);
+        Assert.Equal(2, PlayerPrefs.GetInt("allAttempts1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("2"));
+        Assert.Equal(1, this.Count("CustomEvent LevelUnlock level=2"));
+        Assert.True(circle.LevelUp.activeSelf);
+    }
 }
