@@ -26,8 +26,6 @@ namespace UnityEngine
 
         public override int GetHashCode() => HashCode.Combine(this.x, this.y);
 
-        public override string ToString() => "(" + this.x + ", " + this.y + ")";
-
         public static float Distance(Vector2 a, Vector2 b) => (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
 
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
@@ -47,8 +45,6 @@ namespace UnityEngine
         }
 
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-
-        public override string ToString() => "(" + this.x + ", " + this.y + ", " + this.z + ")";
     }
 
     public struct Quaternion

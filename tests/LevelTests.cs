@@ -98,7 +98,6 @@ public class LevelTests : SceneTest
         Assert.Null(GameObject.Find("line(Clone)"));
         this.ball.levelup.SetActive(false);
         this.ball.allAttempts = 0;
-        this.ball.gameover1 = true;
         Tap();
         Assert.Null(GameObject.Find("line(Clone)"));
     }
@@ -175,7 +174,7 @@ public class LevelTests : SceneTest
         Host.Meet("OnTriggerEnter2D", circle.gameObject, this.ball.gameObject);
         Host.Run(1);
         Assert.True(circle.LevelUp.activeSelf);
-        Assert.DoesNotContain(this.Console_, line => line.StartsWith("CustomEvent LevelUnlock"));
+        Assert.DoesNotContain(this.ConsoleLines, line => line.StartsWith("CustomEvent LevelUnlock"));
     }
 
     [Fact]

@@ -131,7 +131,7 @@ public class MenuTests : SceneTest
         Assert.True(music.activeSelf);
         Assert.False(extra.activeSelf);
         Assert.Equal(slots.itemsStots, slots.itemstListArray);
-        Assert.Contains("musiceArraymusic1", this.Console_);
+        Assert.Contains("musiceArraymusic1", this.ConsoleLines);
         Application.LoadLevel("1");
         Assert.Same(music, GameObject.Find("music"));
         Assert.Null(GameObject.Find("musicManager"));
@@ -171,8 +171,8 @@ public class MenuTests : SceneTest
             Assert.True(button.GetComponent<AudioSource>().isPlaying);
             button.SendMessage("OnMouseUp");
         }
-        Assert.Equal(4, Array.FindAll(this.Console_, line => line.StartsWith("OpenURL ")).Length);
-        Assert.Contains("OpenURL mailto:info@studio.example?subject=testmail&body=hi from untiy", this.Console_);
+        Assert.Equal(4, Array.FindAll(this.ConsoleLines, line => line.StartsWith("OpenURL ")).Length);
+        Assert.Contains("OpenURL mailto:info@studio.example?subject=testmail&body=hi from untiy", this.ConsoleLines);
         Assert.Equal(0.7446337f, GameObject.Find("MoreAPSButton").transform.localScale.x);
     }
 

@@ -26,9 +26,9 @@ public abstract class SceneTest : IDisposable
     public void Dispose() => Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
 
     /// <summary>What the game wrote on the console, one line each.</summary>
-    protected string[] Console_ => this.console.ToString().Split(Environment.NewLine);
+    protected string[] ConsoleLines => this.console.ToString().Split(Environment.NewLine);
 
-    protected int Count(string line) => this.Console_.Count(l => l == line);
+    protected int Count(string line) => this.ConsoleLines.Count(l => l == line);
 
     /// <summary>An object with a sprite and a sound, as most of the game's objects have.</summary>
     protected static GameObject Obj(string name, bool active = true)
