@@ -283,14 +283,21 @@ public class LevelTests : SceneTest
         Assert.Equal("2", Application.loadedLevelName);
     }
 
-    [Fact]
-    public void SkipUsesOneToUnlockAndLoadTheNextLevel()
+    /// <summary>The skip button of a level whose next level is "2", after its first frame.</summary>
+    private static NextLevelSipk Skip()
     {
-        PlayerPrefs.SetInt("SikpCount", 1);
         var skip = Build<NextLevelSipk>("skip");
         skip.nameNextLevel = "2";
         skip.sikpCountTextGameObjcet.SetActive(true);
         Host.Frame();
+        return skip;
+    }
+
+    [Fact]
+    public void SkipUsesOneToUnlockAndLoadTheNextLevel()
+    {
+        PlayerPrefs.SetInt("SikpCount", 1);
+        var skip = Skip();
         Assert.Equal("1 Skips Remaining", skip.sikpCountText.text);
         Assert.False(skip.Shopbtn.activeSelf);
         Host.Click(skip.gameObject);
@@ -303,10 +310,7 @@ public class LevelTests : SceneTest
     [Fact]
     public void SkipWithNoneLeftOffersTheShopAndLoadsNothing()
     {
-        var skip = Build<NextLevelSipk>("skip");
-        skip.nameNextLevel = "2";
-        skip.sikpCountTextGameObjcet.SetActive(true);
-        Host.Frame();
+        var skip = Skip();
         Assert.False(skip.sikpCountTextGameObjcet.activeSelf);
         Assert.True(skip.sikpText1.activeSelf && skip.Shopbtn.activeSelf);
         Host.Click(skip.gameObject);
