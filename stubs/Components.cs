@@ -1,5 +1,7 @@
 // Stand-in of the Unity engine's built-in components (physics, sound, animation, renderers,
 // camera): plain state, written from the game's calls; there is no collision, sound or drawing.
+using System.Linq;
+
 namespace UnityEngine
 {
     public class Rigidbody2D : Component
@@ -97,16 +99,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         /// <summary>The camera on the active object tagged "MainCamera".</summary>
-        public static Camera main
-        {
-            get
-            {
-                foreach (var o in GameObject.FindGameObjectsWithTag("MainCamera"))
-                    if (o.GetComponent<Camera>() != null)
-                        return o.GetComponent<Camera>();
-                return null;
-            }
-        }
+        public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
     }

@@ -63,7 +63,7 @@ namespace UnityEngine
         /// <summary>Runs frames of the given length until that much unscaled time has passed.</summary>
         public static void Run(float seconds, float length = 0.02f)
         {
-            for (int i = 0; i < Math.Round(seconds / length); i++)
+            for (int i = (int)Math.Round(seconds / length); i > 0; i--)
                 Frame(length);
         }
 
