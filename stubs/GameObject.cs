@@ -34,6 +34,10 @@ namespace UnityEngine
             return (T)(Object)copy;
         }
 
+        /// <summary>The components of the type on the active objects.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            Host.scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToArray();
+
         public static void DontDestroyOnLoad(Object target)
         {
             ((GameObject)target).kept = true;

@@ -74,6 +74,8 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
+
+        public static float Min(float a, float b) => Math.Min(a, b);
     }
 
     public static class Random
@@ -118,6 +120,8 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; internal set; }
 
         public static Touch[] touches { get; internal set; } = new Touch[0];
+
+        public static int touchCount => touches.Length;
 
         public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
 

@@ -58,9 +58,11 @@ public class LevelTests : SceneTest
         Assert.Equal(45f, line.transform.rotation.eulerAngles.z, 3);
         Touch(TouchPhase.Moved, 3, 3);
         Assert.Equal(1.414f, line.transform.localScale.x, 3);
-        Touch(TouchPhase.Ended, 1, 1);
-        // -1 x 1.414 x 120 on each axis, for one physics step of 0.02 s.
-        Assert.Equal(-3.394f, this.Body.velocity.x, 3);
+        // The device mirrors the touch to the mouse, so the release is a mouse release too.
+        Host.MouseUp();
+        Touch(TouchPhase.Ended, 3, 3);
+        // -3 x 1.414 x 120 on each axis, for one physics step of 0.02 s.
+        Assert.Equal(-10.182f, this.Body.velocity.x, 3);
         Assert.Equal(2, this.ball.allAttempts);
         Assert.True(this.ball.GetComponent<AudioSource>().isPlaying);
         Assert.Null(GameObject.Find("line(Clone)"));
@@ -117,6 +119,10 @@ public class LevelTests : SceneTest
         Host.Run(0.8f);
         Assert.False(this.ball.curtainOpen.activeSelf);
         Assert.True(this.ball.gameover.activeSelf);
+        // Slower than one step, each axis lands on zero rather than flipping sign.
+        this.Body.velocity = new Vector2(0.005f, -0.004f);
+        this.ball.Update();
+        Assert.Equal(new Vector2(0, 0), this.Body.velocity);
     }
 
     [Fact]
@@ -230,6 +236,8 @@ public class LevelTests : SceneTest
     {
         foreach (var tag in new[] { "stopball", "buttonDoor", "buttonDoor1", "buttonDoor2" })
             Host.Meet("OnTriggerEnter2D", new GameObject(tag) { tag = tag }, this.ball.gameObject);
+        Assert.True(this.Body.isKinematic);
+        Host.Frame();
         Assert.False(this.Body.isKinematic);
         Assert.False(this.ball.door.activeSelf || this.ball.door1.activeSelf || this.ball.door2.activeSelf);
         Assert.True(this.ball.doorOff.activeSelf && this.ball.door1Off.activeSelf);

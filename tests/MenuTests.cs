@@ -135,6 +135,13 @@ public class MenuTests : SceneTest
         Application.LoadLevel("1");
         Assert.Same(music, GameObject.Find("music"));
         Assert.Null(GameObject.Find("musicManager"));
+        // Back in the menu, its scene's copy of the music object goes; the kept one stays.
+        Application.LoadLevel("Menu");
+        var again = Obj("music");
+        again.tag = "music";
+        again.AddComponent<SoundDontDestroy>();
+        Host.Frame();
+        Assert.Same(music, Assert.Single(GameObject.FindGameObjectsWithTag("music")));
     }
 
     [Fact]
@@ -232,11 +239,13 @@ public class MenuTests : SceneTest
         Host.Frame();
         Assert.True(cards[0].Card2.interactable);
         Assert.False(cards[1].Card2.interactable);
+        Host.Click(cards[1].gameObject);
+        Assert.False(cards[1].curtainOpen.activeSelf);
+        Host.Click(cards[0].gameObject);
+        Assert.True(cards[0].curtainOpen.activeSelf);
         Host.KeyDown(KeyCode.D);
         Host.Frame();
         Assert.False(PlayerPrefs.HasKey("1"));
-        Host.Click(cards[0].gameObject);
-        Assert.True(cards[0].curtainOpen.activeSelf);
         Host.Run(0.9f);
         Assert.Equal("Menu", Application.loadedLevelName);
         Host.Run(0.2f);
@@ -262,4 +271,18 @@ public class MenuTests : SceneTest
     [InlineData(3, 1, "Silver")]
     [InlineData(7, 2, "Gold")]
     public void MedalThresholds(int attempts, int star, string medal) => this.AssertMedal(attempts, star, medal);
+
+    [Fact]
+    public void MedalsShowOnAPageWhoseEarlierCardsAreHidden()
+    {
+        PlayerPrefs.SetInt("2", 1);
+        PlayerPrefs.SetInt("allAttempts1", 4);
+        PlayerPrefs.SetInt("allAttempts2", 3);
+        PlayerPrefs.SetString("medals2", "Silver");
+        var cards = Cards();
+        // The page of "Level1" is hidden: only the card of level 2 starts and loads the medals.
+        cards[0].gameObject.SetActive(false);
+        Host.Frame();
+        Assert.True(cards[1].transform.GetChild(1).gameObject.activeSelf);
+    }
 }

@@ -3,7 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityScript.Lang;
 /// <summary>
-/// Level card: on release it shows the curtain, then counts down and loads the named scene.
+/// Level card: on release, if its level is unlocked, it shows the curtain, then counts down and
+/// loads the named scene.
 /// </summary>
 [Serializable]
 public class LevelButton : MonoBehaviour
@@ -53,6 +54,12 @@ public class LevelButton : MonoBehaviour
 
     public virtual void OnMouseUp()
     {
+        // A card whose level is still locked loads nothing.
+        if (PlayerPrefs.GetInt(this.nameLevel) != 1)
+        {
+            return;
+        }
+
         this.curtainOpen.SetActive(true);
         // 0.1 starts the countdown; the starting value of 1 is above that, so nothing happens
         // until a click.

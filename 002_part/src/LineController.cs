@@ -46,7 +46,8 @@ public class LineController : MonoBehaviour
             }
         }
 
-        if (Input.GetMouseButtonUp(0) && Time.timeScale != 0)
+        // A touch release comes up as a mouse release too; the touch path below flings that one.
+        if (Input.GetMouseButtonUp(0) && Time.timeScale != 0 && Input.touchCount == 0)
         {
             ((Rigidbody2D)this.player.GetComponent(typeof(Rigidbody2D))).AddForce(new Vector2(-this.v_diff.x * this.gameObject.transform.localScale.x * 120f, -this.v_diff.y * this.gameObject.transform.localScale.x * 120f));
             UnityEngine.Object.Destroy(this.gameObject);

@@ -58,8 +58,9 @@ public class LineController_Tutorial : MonoBehaviour
 			}
 		}
 		// Release uses the last drag vector and line length, so force grows with both, e.g. v_diff
-		// (1, 0) at scale 1.5 gives (-180, 0).
-		if (Input.GetMouseButtonUp(0) && Time.timeScale != 0)
+		// (1, 0) at scale 1.5 gives (-180, 0). A touch release comes up as a mouse release too; the
+		// touch path below flings that one.
+		if (Input.GetMouseButtonUp(0) && Time.timeScale != 0 && Input.touchCount == 0)
 		{
 			// The push is opposite the drag, like a slingshot; the line object is then destroyed,
 			// so only one launch is possible.

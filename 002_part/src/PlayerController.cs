@@ -65,22 +65,21 @@ public class PlayerController : MonoBehaviour
 		var flag = true;
 		this.AttemptsText.text = "" + this.allAttempts;
 		// Each axis is pulled 0.01 toward zero per frame; a ball at (1, -0.5) reads (0.99, -0.49)
-		// one frame later. Small values can overshoot zero and flip sign rather than land on it.
+		// one frame later. A value smaller than the step lands on zero.
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x > 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(0.01f, (Single) (0));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), (Single) (0));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y > 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2((Single) (0), 0.01f);
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2((Single) (0), Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x < 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(0.01f, (Single) (0));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), (Single) (0));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y < 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2((Single) (0), 0.01f);
-		// Spin is damped the same way, by 2 per frame toward zero.
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2((Single) (0), Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
+		// Spin is damped by 2 per frame toward zero.
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity > 0)
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity - 2;
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity < 0)
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity + 2;
-		// Counts as stopped only on an exact match with (0,0) or (5,5), so a ball oscillating
-		// around zero may never register as stopped.
+		// Counts as stopped only on an exact match with (0,0) or (5,5).
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == new Vector2((Single) (0), (Single) (0)) || ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == new Vector2((Single) (5), (Single) (5)))
 		{
 			this.ballstopped = true;
@@ -192,7 +191,7 @@ public class PlayerController : MonoBehaviour
 		}else if (((Collider2D) collider).gameObject.tag == "stopball")
 		{
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).isKinematic = true;
-			// The coroutine resets isKinematic right away, so the stop lasts at most one frame.
+			// The coroutine hands the ball back to physics a frame later.
 			this.StartCoroutine("ShowAndWaitUntilHide");
 		}else if (((Collider2D) collider).gameObject.tag == "buttonDoor")
 		{
@@ -209,13 +208,13 @@ public class PlayerController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A zero wait still yields, so the method resumes on a later frame after the kinematic flag
-	/// has already been cleared.
+	/// A zero wait still yields, so the ball stays kinematic until the method resumes on the next
+	/// frame.
 	/// </summary>
 	public virtual  IEnumerator ShowAndWaitUntilHide ()
 	{
-		((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).isKinematic = false;
 		yield return new WaitForSeconds((Single) (0));
+		((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).isKinematic = false;
 	}
 
 	public virtual 

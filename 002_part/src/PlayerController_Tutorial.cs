@@ -75,13 +75,13 @@ public partial class PlayerController_Tutorial : MonoBehaviour
 		var flag = true;
 		this.AttemptsText.text = "" + this.allAttempts;
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x > 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(0.01f, (Single) (0));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), (Single) (0));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y > 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2((Single) (0), 0.01f);
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2((Single) (0), Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x < 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(0.01f, (Single) (0));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), (Single) (0));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y < 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2((Single) (0), 0.01f);
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2((Single) (0), Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity > 0)
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity - 2;
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity < 0)
@@ -203,8 +203,8 @@ public partial class PlayerController_Tutorial : MonoBehaviour
 
 	public virtual  IEnumerator ShowAndWaitUntilHide ()
 	{
-		((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).isKinematic = false;
 		yield return new WaitForSeconds((Single) (0));
+		((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).isKinematic = false;
 	}
 
 	/// <summary>

@@ -35,8 +35,9 @@ public class medalsManager : MonoBehaviour {
         if(PlayerPrefs.HasKey ("allAttempts"+ a)) {
             GameObject levelmedal = GameObject.Find("Level" + a);
 
-            // Locked levels are skipped; star references are taken only from unlocked buttons.
-            if(levelmedal.GetComponent<Button>().interactable == isInteractable){
+            // Locked levels, and cards on a hidden page, are skipped; star references are taken
+            // only from unlocked buttons.
+            if(levelmedal != null && levelmedal.GetComponent<Button>().interactable == isInteractable){
                 
                 // Each level button must have at least three children, used in the order bronze,
                 // silver, gold.
@@ -81,8 +82,7 @@ public class medalsManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// The first call for a level only stores the medal; stars appear only when an existing
-    /// "medals" key is found.
+    /// The first call for a level stores the medal, then shows its star as any later call does.
     /// </summary>
     public void medalSave(string str, int i){
 
@@ -124,6 +124,7 @@ public class medalsManager : MonoBehaviour {
             string v;
             v = PlayerPrefs.GetString("medals" + i);
             Debug.Log ("medal set is "+ v);
+            medalSave(str, i);
 
          }  
    
