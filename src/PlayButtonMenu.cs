@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using Boo.Lang;
 
 [Serializable]
 public class PlayButtonMenu : MonoBehaviour

@@ -3,7 +3,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using Object = UnityEngine.Object;
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
 
 /// <summary>
@@ -119,7 +118,7 @@ public class PlayerController : MonoBehaviour
 			else
 			{
 				this.allAttempts--;
-				print (RuntimeServices.op_Addition("AllAttemptesLess", this.allAttempts));
+				print ("AllAttemptesLess" + this.allAttempts);
 			}
 	}
 

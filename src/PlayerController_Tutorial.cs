@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using Object = UnityEngine.Object;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public partial class PlayerController_Tutorial : MonoBehaviour
@@ -129,7 +128,7 @@ public partial class PlayerController_Tutorial : MonoBehaviour
 			else
 			{
 				this.allAttempts--;
-				print (RuntimeServices.op_Addition("AllAttemptesLess", this.allAttempts));
+				print ("AllAttemptesLess" + this.allAttempts);
 			}
 	}
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Object = UnityEngine.Object;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Button that plays a click sound and opens the store's rating page.

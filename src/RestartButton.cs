@@ -3,7 +3,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using Object = UnityEngine.Object;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class RestartButton : MonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Object = UnityEngine.Object;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Empty component with no behaviour of its own.

@@ -1,14 +1,6 @@
-// Small replacements of Boo.Lang's RuntimeServices and UnityScript.Lang's Array and Extensions,
-// which no registry serves: only the members the scripts call.
+// Small replacements of UnityScript.Lang's Array and Extensions, which no registry serves: only
+// the members the scripts call.
 using System.Collections.Generic;
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static string op_Addition(string lhs, object rhs) => lhs + rhs;
-    }
-}
 
 namespace UnityScript.Lang
 {
