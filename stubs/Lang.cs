@@ -1,5 +1,5 @@
-// Small replacements of UnityScript.Lang's Array and Extensions, which no registry serves: only
-// the members the scripts call.
+// Small replacement of UnityScript.Lang's Array, which no registry serves: only the members the
+// scripts call.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -14,10 +14,5 @@ namespace UnityScript.Lang
         public void push(object value) => this.items.Add(value);
 
         public override string ToString() => string.Join(",", this.items);
-    }
-
-    public static class Extensions
-    {
-        public static int get_length(System.Array array) => array.Length;
     }
 }
