@@ -20,7 +20,7 @@ public class PlayerController : MonoBehaviour
 	public int hitTargets = 0;
 	private GameObject player;
 	private Vector3 v_diff;
-	private Single atan2;
+	private float atan2;
 	private GameObject startPos;
 	public bool ballstopped = true;
 	public GameObject cloud;
@@ -46,7 +46,7 @@ public class PlayerController : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		this.rb = (Rigidbody2D)this.GetComponent<Rigidbody2D>();
+		this.rb = this.GetComponent<Rigidbody2D>();
 		this.player = GameObject.Find("Player");
 		this.startPos = GameObject.Find("StartPos");
 		this.varGameObject = GameObject.Find("Laser");
@@ -61,25 +61,24 @@ public class PlayerController : MonoBehaviour
 	/// </summary>
 	public virtual void Update ()
 	{
-		var flag = true;
 		this.AttemptsText.text = "" + this.allAttempts;
 		// Each axis is pulled 0.01 toward zero per frame; a ball at (1, -0.5) reads (0.99, -0.49)
 		// one frame later. A value smaller than the step lands on zero.
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x > 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), (Single) (0));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), 0);
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y > 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2((Single) (0), Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(0, Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x < 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), (Single) (0));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), 0);
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y < 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2((Single) (0), Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(0, Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
 		// Spin is damped by 2 per frame toward zero.
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity > 0)
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity - 2;
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity < 0)
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity + 2;
 		// Counts as stopped only on an exact match with (0,0) or (5,5).
-		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == new Vector2((Single) (0), (Single) (0)) || ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == new Vector2((Single) (5), (Single) (5)))
+		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == Vector2.zero || ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == new Vector2(5, 5))
 		{
 			this.ballstopped = true;
 			// gameover1 keeps the game-over sequence from starting more than once.
@@ -96,12 +95,12 @@ public class PlayerController : MonoBehaviour
 		}
 
 		// A tap launches only while the level-up panel is hidden and at least one attempt remains.
-		if (Input.GetMouseButtonDown(0) && this.levelup.activeInHierarchy != flag)
+		if (Input.GetMouseButtonDown(0) && !this.levelup.activeInHierarchy)
 		{
 			if (this.allAttempts <= 0)
 				return;
 			if (this.allAttempts > 0)
-				Instantiate(this.line, ((GameObject) this.gameObject).transform.position, Quaternion.identity);
+				Instantiate(this.line, this.gameObject.transform.position, Quaternion.identity);
 		}
 	}
 
@@ -111,8 +110,7 @@ public class PlayerController : MonoBehaviour
 	/// </summary>
 	public virtual  void AllAttemptesLess ()
 	{
-		var flag = true;
-		if (this.levelup.activeInHierarchy != flag)
+		if (!this.levelup.activeInHierarchy)
 			if (this.allAttempts <= 0)
 				this.allAttempts = 0;
 			else
@@ -155,54 +153,54 @@ public class PlayerController : MonoBehaviour
 	{
 		// A fresh target counts as hit and is re-tagged TargetOff, so later passes add a trail but
 		// do not raise hitTargets.
-		if (((Collider2D) collider).gameObject.tag == "TargetOn")
+		if (collider.gameObject.tag == "TargetOn")
 		{
 			// Each pass spawns a new trail parented to the ball and coloured like the target's
 			// sprite.
 			this.trail = (TrailRenderer) new GameObject("Trail_Renderer").AddComponent(typeof(TrailRenderer));
-			((TrailRenderer) this.trail).gameObject.AddComponent(typeof(TrailRendererController));
+			this.trail.gameObject.AddComponent(typeof(TrailRendererController));
 			this.trail.time = 0.5f;
 			this.trail.startWidth = 0.2f;
 			this.trail.endWidth = 0.001f;
-			((Renderer) this.trail).material.shader = Shader.Find("Sprites/Default");
-			((Renderer) this.trail).material.color = ((SpriteRenderer) ((Collider2D) collider).gameObject.GetComponent(typeof(SpriteRenderer))).color;
-			((TrailRenderer) this.trail).gameObject.transform.position = ((GameObject) this.gameObject).transform.position;
-			((TrailRenderer) this.trail).gameObject.transform.SetParent(((GameObject) this.gameObject).transform);
+			this.trail.material.shader = Shader.Find("Sprites/Default");
+			this.trail.material.color = ((SpriteRenderer) collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+			this.trail.gameObject.transform.position = this.gameObject.transform.position;
+			this.trail.gameObject.transform.SetParent(this.gameObject.transform);
 			this.hitTargets++;
 			// Sort order rises with each trail so newer trails draw over older ones; the first one
 			// sits at -98.
 			this.numberAffectedTargets++;
-			((Renderer) this.trail).sortingOrder = this.numberAffectedTargets - 99;
-			((Collider2D) collider).gameObject.tag = "TargetOff";
-		}else if (((Collider2D) collider).gameObject.tag == "TargetOff")
+			this.trail.sortingOrder = this.numberAffectedTargets - 99;
+			collider.gameObject.tag = "TargetOff";
+		}else if (collider.gameObject.tag == "TargetOff")
 		{
 			this.trail = (TrailRenderer) new GameObject("Trail_Renderer").AddComponent(typeof(TrailRenderer));
-			((TrailRenderer) this.trail).gameObject.AddComponent(typeof(TrailRendererController));
+			this.trail.gameObject.AddComponent(typeof(TrailRendererController));
 			this.trail.time = 0.5f;
 			this.trail.startWidth = 0.2f;
 			this.trail.endWidth = 0.001f;
-			((Renderer) this.trail).material.shader = Shader.Find("Sprites/Default");
-			((Renderer) this.trail).material.color = ((SpriteRenderer) ((Collider2D) collider).gameObject.GetComponent(typeof(SpriteRenderer))).color;
-			((TrailRenderer) this.trail).gameObject.transform.position = ((GameObject) this.gameObject).transform.position;
-			((TrailRenderer) this.trail).gameObject.transform.SetParent(((GameObject) this.gameObject).transform);
+			this.trail.material.shader = Shader.Find("Sprites/Default");
+			this.trail.material.color = ((SpriteRenderer) collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+			this.trail.gameObject.transform.position = this.gameObject.transform.position;
+			this.trail.gameObject.transform.SetParent(this.gameObject.transform);
 			this.numberAffectedTargets++;
-			((Renderer) this.trail).sortingOrder = this.numberAffectedTargets - 99;
-		}else if (((Collider2D) collider).gameObject.tag == "stopball")
+			this.trail.sortingOrder = this.numberAffectedTargets - 99;
+		}else if (collider.gameObject.tag == "stopball")
 		{
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).isKinematic = true;
 			// The coroutine hands the ball back to physics a frame later.
 			this.StartCoroutine("ShowAndWaitUntilHide");
-		}else if (((Collider2D) collider).gameObject.tag == "buttonDoor")
+		}else if (collider.gameObject.tag == "buttonDoor")
 		{
 			// Hides the closed door and shows its open version; buttonDoor2 has no open version to
 			// show.
 			this.door.SetActive(false);
 			this.doorOff.SetActive(true);
-		}else if (((Collider2D) collider).gameObject.tag == "buttonDoor1")
+		}else if (collider.gameObject.tag == "buttonDoor1")
 		{
 			this.door1.SetActive(false);
 			this.door1Off.SetActive(true);
-		}else if (((Collider2D) collider).gameObject.tag == "buttonDoor2")
+		}else if (collider.gameObject.tag == "buttonDoor2")
 			this.door2.SetActive(false);
 	}
 
@@ -212,7 +210,7 @@ public class PlayerController : MonoBehaviour
 	/// </summary>
 	public virtual  IEnumerator ShowAndWaitUntilHide ()
 	{
-		yield return new WaitForSeconds((Single) (0));
+		yield return new WaitForSeconds(0);
 		((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).isKinematic = false;
 	}
 

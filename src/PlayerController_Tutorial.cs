@@ -15,7 +15,7 @@ public partial class PlayerController_Tutorial : MonoBehaviour
 	public GameObject door2;
 	private GameObject player;
 	private Vector3 v_diff;
-	private Single atan2;
+	private float atan2;
 	private GameObject startPos;
 	public int numberOfTargets;
 	public int allAttempts = 0;
@@ -54,7 +54,7 @@ public partial class PlayerController_Tutorial : MonoBehaviour
 		this.CurrentlevelLockUA = GameObject.Find("UnityAnalyticsEvent");
 		print("gotrun");
 		((UnityAnalyticsEventSystemScript) this.CurrentlevelLockUA.GetComponent(typeof(UnityAnalyticsEventSystemScript))).CurrentLevelEvent();
-		this.rb = (Rigidbody2D)this.GetComponent<Rigidbody2D>();
+		this.rb = this.GetComponent<Rigidbody2D>();
 		this.player = GameObject.Find("Player");
 		this.startPos = GameObject.Find("StartPos");
 		// Start shows or hides the tutorial only after the analytics event and scene lookups have
@@ -71,23 +71,22 @@ public partial class PlayerController_Tutorial : MonoBehaviour
 	/// </summary>
 	public virtual  void Update ()
 	{
-		var flag = true;
 		this.AttemptsText.text = "" + this.allAttempts;
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x > 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), (Single) (0));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), 0);
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y > 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2((Single) (0), Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity - new Vector2(0, Mathf.Min(0.01f, ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x < 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), (Single) (0));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.x), 0);
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y < 0)
-			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2((Single) (0), Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
+			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity + new Vector2(0, Mathf.Min(0.01f, -((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity.y));
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity > 0)
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity - 2;
 		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity < 0)
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity = ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).angularVelocity + 2;
 		// Exact float comparison, so this works only when damping lands exactly on one of these
 		// values.
-		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == new Vector2((Single) (0), (Single) (0)) || ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == new Vector2(0.1f, 0.1f))
+		if (((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == Vector2.zero || ((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).velocity == new Vector2(0.1f, 0.1f))
 		{
 			this.ballstopped = true;
 			if (!this.gameover1)
@@ -105,24 +104,23 @@ public partial class PlayerController_Tutorial : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 			if (this.tutorialEnabled == 1)
 			{
-				if (this.levelup.activeInHierarchy != flag)
+				if (!this.levelup.activeInHierarchy)
 				{
 					if (this.allAttempts <= 0)
 						return;
 					if (this.allAttempts > 0)
-						Instantiate(this.line, ((GameObject) this.gameObject).transform.position, Quaternion.identity);
+						Instantiate(this.line, this.gameObject.transform.position, Quaternion.identity);
 				}
-			}else if (this.tutorialEnabled == 0 && this.levelup.activeInHierarchy != flag && (Object) this.typeGameObjcet != null && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step1 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step2 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step3 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step4 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step5 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step6 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step7)
+			}else if (this.tutorialEnabled == 0 && !this.levelup.activeInHierarchy && this.typeGameObjcet != null && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step1 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step2 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step3 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step4 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step5 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step6 && !((TypeWriterEffect) this.typeGameObjcet.GetComponent(typeof(TypeWriterEffect))).step7)
 			{
 				print("step444");
-				Instantiate(this.line, ((GameObject) this.gameObject).transform.position, Quaternion.identity);
+				Instantiate(this.line, this.gameObject.transform.position, Quaternion.identity);
 			}
 	}
 
 	public virtual  void AllAttemptesLess ()
 	{
-		var flag = true;
-		if (this.levelup.activeInHierarchy != flag)
+		if (!this.levelup.activeInHierarchy)
 			if (this.allAttempts <= 0)
 				this.allAttempts = 0;
 			else
@@ -157,52 +155,52 @@ public partial class PlayerController_Tutorial : MonoBehaviour
 	/// </summary>
 	public virtual  void OnTriggerEnter2D (Collider2D collider)
 	{
-		if (((Collider2D) collider).gameObject.tag == "TargetOn")
+		if (collider.gameObject.tag == "TargetOn")
 		{
 			print ("TargetOn : 1");
 			this.trail = (TrailRenderer) new GameObject("Trail_Renderer").AddComponent(typeof(TrailRenderer));
-			((TrailRenderer) this.trail).gameObject.AddComponent(typeof(TrailRendererController_Tutorial));
+			this.trail.gameObject.AddComponent(typeof(TrailRendererController_Tutorial));
 			this.trail.time = 0.5f;
 			this.trail.startWidth = 0.2f;
 			this.trail.endWidth = 0.001f;
-			((Renderer) this.trail).material.shader = Shader.Find("Sprites/Default");
-			((Renderer) this.trail).material.color = ((SpriteRenderer) ((Collider2D) collider).gameObject.GetComponent(typeof(SpriteRenderer))).color;
-			((TrailRenderer) this.trail).gameObject.transform.position = ((GameObject) this.gameObject).transform.position;
-			((TrailRenderer) this.trail).gameObject.transform.SetParent(((GameObject) this.gameObject).transform);
+			this.trail.material.shader = Shader.Find("Sprites/Default");
+			this.trail.material.color = ((SpriteRenderer) collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+			this.trail.gameObject.transform.position = this.gameObject.transform.position;
+			this.trail.gameObject.transform.SetParent(this.gameObject.transform);
 			// Only a first hit counts towards finishing; the tag switch stops it counting again.
 			this.hitTargets++;
 			this.numberAffectedTargets++;
-			((Renderer) this.trail).sortingOrder = this.numberAffectedTargets - 99;
-			((Collider2D) collider).gameObject.tag = "TargetOff";
-		}else if (((Collider2D) collider).gameObject.tag == "TargetOff")
+			this.trail.sortingOrder = this.numberAffectedTargets - 99;
+			collider.gameObject.tag = "TargetOff";
+		}else if (collider.gameObject.tag == "TargetOff")
 		{
 			print ("TargetOff : 2");
 			this.trail = (TrailRenderer) new GameObject("Trail_Renderer").AddComponent(typeof(TrailRenderer));
-			((TrailRenderer) this.trail).gameObject.AddComponent(typeof(TrailRendererController_Tutorial));
+			this.trail.gameObject.AddComponent(typeof(TrailRendererController_Tutorial));
 			this.trail.time = 0.5f;
 			this.trail.startWidth = 0.2f;
 			this.trail.endWidth = 0.001f;
-			((Renderer) this.trail).material.shader = Shader.Find("Sprites/Default");
-			((Renderer) this.trail).material.color = ((SpriteRenderer) ((Collider2D) collider).gameObject.GetComponent(typeof(SpriteRenderer))).color;
-			((TrailRenderer) this.trail).gameObject.transform.position = ((GameObject) this.gameObject).transform.position;
-			((TrailRenderer) this.trail).gameObject.transform.SetParent(((GameObject) this.gameObject).transform);
+			this.trail.material.shader = Shader.Find("Sprites/Default");
+			this.trail.material.color = ((SpriteRenderer) collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+			this.trail.gameObject.transform.position = this.gameObject.transform.position;
+			this.trail.gameObject.transform.SetParent(this.gameObject.transform);
 			this.numberAffectedTargets++;
-			((Renderer) this.trail).sortingOrder = this.numberAffectedTargets - 99;
-		}else if (((Collider2D) collider).gameObject.tag == "stopball")
+			this.trail.sortingOrder = this.numberAffectedTargets - 99;
+		}else if (collider.gameObject.tag == "stopball")
 		{
 			((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).isKinematic = true;
 			this.StartCoroutine("ShowAndWaitUntilHide");
-		}else if (((Collider2D) collider).gameObject.tag == "buttonDoor")
+		}else if (collider.gameObject.tag == "buttonDoor")
 			this.door.SetActive(false);
-		else if (((Collider2D) collider).gameObject.tag == "buttonDoor1")
+		else if (collider.gameObject.tag == "buttonDoor1")
 			this.door1.SetActive(false);
-		else if (((Collider2D) collider).gameObject.tag == "buttonDoor2")
+		else if (collider.gameObject.tag == "buttonDoor2")
 			this.door2.SetActive(false);
 	}
 
 	public virtual  IEnumerator ShowAndWaitUntilHide ()
 	{
-		yield return new WaitForSeconds((Single) (0));
+		yield return new WaitForSeconds(0);
 		((Rigidbody2D) this.player.GetComponent(typeof(Rigidbody2D))).isKinematic = false;
 	}
 
@@ -213,13 +211,12 @@ public partial class PlayerController_Tutorial : MonoBehaviour
 	public virtual 
 	void Main ()
 	{
-		var flag = true;
-		if (Input.GetMouseButtonDown(0) && this.levelup.activeInHierarchy != flag)
+		if (Input.GetMouseButtonDown(0) && !this.levelup.activeInHierarchy)
 		{
 			if (this.allAttempts <= 0)
 				return;
 			if (this.allAttempts > 0)
-				Instantiate(this.line, ((GameObject) this.gameObject).transform.position, Quaternion.identity);
+				Instantiate(this.line, this.gameObject.transform.position, Quaternion.identity);
 		}
 	}
 }
