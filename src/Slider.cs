@@ -45,85 +45,84 @@ public class Slider : MonoBehaviour {
 	}
 
 	void OnMouseUp() {
-		bool yes = true;
-		gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f); 
+		gameObject.GetComponent<SpriteRenderer>().color = Color.white; 
 
 			// Steps backward; part1 wraps round to part17.
 			if(gameObject.name == "LeftSlider"){
 				// Without the empty check, the page just activated would match a later if and the
 				// chain would keep moving in the same call.
-				if(part1.activeSelf == yes && empty == yes){
+				if(part1.activeSelf && empty){
 					part1.SetActive(false);	part17.SetActive(true); empty = false;
-				} if(part2.activeSelf == yes && empty == yes){
+				} if(part2.activeSelf && empty){
 					part2.SetActive(false);	part1.SetActive(true); empty = false;
-				} if(part3.activeSelf == yes && empty == yes){
+				} if(part3.activeSelf && empty){
 					part3.SetActive(false); part2.SetActive(true); empty = false;
-				} if(part4.activeSelf == yes && empty == yes){
+				} if(part4.activeSelf && empty){
 					part4.SetActive(false);	part3.SetActive(true); empty = false;
-				} if(part5.activeSelf == yes && empty == yes){
+				} if(part5.activeSelf && empty){
 					part5.SetActive(false);	part4.SetActive(true); empty = false;
-				} if(part6.activeSelf == yes && empty == yes){
+				} if(part6.activeSelf && empty){
 					part6.SetActive(false);	part5.SetActive(true); empty = false;
-				} if(part7.activeSelf == yes && empty == yes){
+				} if(part7.activeSelf && empty){
 					part7.SetActive(false);	part6.SetActive(true); empty = false;
-				} if(part8.activeSelf == yes && empty == yes){
+				} if(part8.activeSelf && empty){
 					part8.SetActive(false);	part7.SetActive(true); empty = false;
-				} if(part9.activeSelf == yes && empty == yes){
+				} if(part9.activeSelf && empty){
 					part9.SetActive(false);	part8.SetActive(true); empty = false;
-				} if(part10.activeSelf == yes && empty == yes){
+				} if(part10.activeSelf && empty){
 					part10.SetActive(false); part9.SetActive(true); empty = false;
-				} if(part11.activeSelf == yes && empty == yes){
+				} if(part11.activeSelf && empty){
 					part11.SetActive(false); part10.SetActive(true); empty = false;
-				} if(part12.activeSelf == yes && empty == yes){
+				} if(part12.activeSelf && empty){
 					part12.SetActive(false);	part11.SetActive(true); empty = false;
-				} if(part13.activeSelf == yes && empty == yes){
+				} if(part13.activeSelf && empty){
 					part13.SetActive(false);	part12.SetActive(true); empty = false;
-				} if(part14.activeSelf == yes && empty == yes){
+				} if(part14.activeSelf && empty){
 					part14.SetActive(false); part13.SetActive(true); empty = false;
-				} if(part15.activeSelf == yes && empty == yes){
+				} if(part15.activeSelf && empty){
 					part15.SetActive(false); part14.SetActive(true); empty = false;
-				} if(part16.activeSelf == yes && empty == yes){
+				} if(part16.activeSelf && empty){
 					part16.SetActive(false); part15.SetActive(true); empty = false;
-				} if(part17.activeSelf == yes && empty == yes){
+				} if(part17.activeSelf && empty){
 					part17.SetActive(false);	part16.SetActive(true); empty = false;
 				}
 			}
 
 			// Steps forward; part17 wraps round to part1.
 			if(gameObject.name == "RightSlider"){
-				if(part1.activeSelf == yes && empty == yes){
+				if(part1.activeSelf && empty){
 					part1.SetActive(false);	part2.SetActive(true); empty = false;
-				} if(part2.activeSelf == yes && empty == yes){
+				} if(part2.activeSelf && empty){
 					part2.SetActive(false);	part3.SetActive(true); empty = false;
-				} if(part3.activeSelf == yes && empty == yes){
+				} if(part3.activeSelf && empty){
 					part3.SetActive(false); part4.SetActive(true); empty = false;
-				} if(part4.activeSelf == yes && empty == yes){
+				} if(part4.activeSelf && empty){
 					part4.SetActive(false);	part5.SetActive(true); empty = false;
-				} if(part5.activeSelf == yes && empty == yes){
+				} if(part5.activeSelf && empty){
 					part5.SetActive(false);	part6.SetActive(true); empty = false;
-				} if(part6.activeSelf == yes && empty == yes){
+				} if(part6.activeSelf && empty){
 					part6.SetActive(false);	part7.SetActive(true); empty = false;
-				} if(part7.activeSelf == yes && empty == yes){
+				} if(part7.activeSelf && empty){
 					part7.SetActive(false);	part8.SetActive(true); empty = false;
-				} if(part8.activeSelf == yes && empty == yes){
+				} if(part8.activeSelf && empty){
 					part8.SetActive(false);	part9.SetActive(true); empty = false;
-				} if(part9.activeSelf == yes && empty == yes){
+				} if(part9.activeSelf && empty){
 					part9.SetActive(false);	part10.SetActive(true); empty = false;
-				} if(part10.activeSelf == yes && empty == yes){
+				} if(part10.activeSelf && empty){
 					part10.SetActive(false); part11.SetActive(true); empty = false;
-				} if(part11.activeSelf == yes && empty == yes){
+				} if(part11.activeSelf && empty){
 					part11.SetActive(false); part12.SetActive(true); empty = false;
-				} if(part12.activeSelf == yes && empty == yes){
+				} if(part12.activeSelf && empty){
 					part12.SetActive(false);	part13.SetActive(true); empty = false;
-				} if(part13.activeSelf == yes && empty == yes){
+				} if(part13.activeSelf && empty){
 					part13.SetActive(false);	part14.SetActive(true); empty = false;
-				} if(part14.activeSelf == yes && empty == yes){
+				} if(part14.activeSelf && empty){
 					part14.SetActive(false); part15.SetActive(true); empty = false;
-				} if(part15.activeSelf == yes && empty == yes){
+				} if(part15.activeSelf && empty){
 					part15.SetActive(false); part16.SetActive(true); empty = false;
-				} if(part16.activeSelf == yes && empty == yes){
+				} if(part16.activeSelf && empty){
 					part16.SetActive(false); part17.SetActive(true); empty = false;
-				} if(part17.activeSelf == yes && empty == yes){
+				} if(part17.activeSelf && empty){
 					part17.SetActive(false);	part1.SetActive(true); empty = false;
 				}
 			}

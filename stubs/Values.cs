@@ -70,6 +70,8 @@ namespace UnityEngine
             this.a = a;
         }
 
+        public static Color white => new Color(1, 1, 1, 1);
+
         public static Color operator -(Color x, Color y) => new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a);
     }
 
