@@ -15,7 +15,7 @@ public class CircleFinish : MonoBehaviour
     public string nameNextLevel;
     public string nameLevel;
     public GameObject cloud;
-    private bool empty;
+    private bool finishing;
     private GameObject player;
     public GameObject curtainOpen;
     public GameObject LevelUp;
@@ -36,7 +36,7 @@ public class CircleFinish : MonoBehaviour
         if (collider.gameObject.tag == "Player")
         {
             this.player = collider.gameObject;
-            this.empty = true;
+            this.finishing = true;
             this.levelLockFun();
             PlayerPrefs.SetInt(this.nameNextLevel, 1);
             StartCoroutine("ShowAndGamePageLoad");
@@ -45,10 +45,9 @@ public class CircleFinish : MonoBehaviour
 
     public virtual void Update()
     {
-        bool br = true;
         // Everything below runs every frame while the flag is true, so each step is a per-frame
         // rate.
-        if (this.empty == br)
+        if (this.finishing)
         {
             ((SpriteRenderer)this.player.GetComponent(typeof(SpriteRenderer))).color = ((SpriteRenderer)this.player.GetComponent(typeof(SpriteRenderer))).color - new Color(0.03f, 0.03f, 0.03f, 0.03f);
             // Shrinks by 0.005 per frame while the scale is positive; from a scale of 1 this takes

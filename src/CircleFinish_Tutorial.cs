@@ -15,7 +15,7 @@ public class CircleFinish_Tutorial : MonoBehaviour
     public string nameNextLevel;
     public string nameLevel;
     public GameObject cloud;
-    private bool empty;
+    private bool finishing;
     private GameObject player;
     public GameObject curtainOpen;
     public GameObject LevelUp;
@@ -35,7 +35,7 @@ public class CircleFinish_Tutorial : MonoBehaviour
         if (collider.gameObject.tag == "Player")
         {
             this.player = collider.gameObject;
-            this.empty = true;
+            this.finishing = true;
             this.levelLockFun();
             PlayerPrefs.SetInt(this.nameNextLevel, 1);
             StartCoroutine("ShowAndGamePageLoad");
@@ -44,9 +44,8 @@ public class CircleFinish_Tutorial : MonoBehaviour
 
     public virtual void Update()
     {
-        bool br = true;
         // Runs every frame while the flag is true; all the amounts below are per frame.
-        if (this.empty == br)
+        if (this.finishing)
         {
             ((SpriteRenderer)this.player.GetComponent(typeof(SpriteRenderer))).color = ((SpriteRenderer)this.player.GetComponent(typeof(SpriteRenderer))).color - new Color(0.03f, 0.03f, 0.03f, 0.03f);
             // Shrinks 0.005 per frame while the scale is positive, and saves the attempt count on
@@ -112,10 +111,9 @@ public class CircleFinish_Tutorial : MonoBehaviour
     /// </summary>
     public virtual IEnumerator ShowAndGamePageLoad()
     {
-        bool a = true;
         yield return new WaitForSeconds(0.4f);
         this.curtainOpen.SetActive(true);
-        if (this.StopFile == a)
+        if (this.StopFile)
         {
             MonoBehaviour.print("shakaka");
         }

@@ -26,12 +26,11 @@ public class DisableMusic : MonoBehaviour
 
     public virtual void DisableIngameMusic()
     {
-        bool i = true;
         // Index 0 is always kept. The order of the objects found by tag is not guaranteed, so
         // which object is kept may vary.
         for (int a = 0; a < this.musicItems.Length; a++)
         {
-            if (a > 0 && ((AudioSource)this.musicItems[a].GetComponent(typeof(AudioSource))).playOnAwake == i)
+            if (a > 0 && ((AudioSource)this.musicItems[a].GetComponent(typeof(AudioSource))).playOnAwake)
             {
                 this.musicItems[a].SetActive(false);
             }

@@ -14,13 +14,13 @@ public class FunnelController : MonoBehaviour
     public GameObject col;
     public GameObject curtainOpen;
     public GameObject cloud;
-    private bool empty;
-    private bool empty2;
+    private bool pulling;
+    private bool soundToPlay;
 
     public FunnelController()
     {
-        this.empty = true;
-        this.empty2 = true;
+        this.pulling = true;
+        this.soundToPlay = true;
     }
 
     public virtual void Update()
@@ -36,18 +36,17 @@ public class FunnelController : MonoBehaviour
 
     public virtual void OnTriggerStay2D(Collider2D collider)
     {
-        bool i = true;
         if (collider.gameObject.tag == "Player")
         {
             // Stays true until the level restarts, so the pull only happens until the reload has
             // been scheduled.
-            if (this.empty == i)
+            if (this.pulling)
             {
-                if (PlayerPrefs.GetInt("SoundBoolean") == 0 && this.empty2 == i)
+                if (PlayerPrefs.GetInt("SoundBoolean") == 0 && this.soundToPlay)
                 {
                     ((AudioSource)this.gameObject.GetComponent(typeof(AudioSource))).Play();
                     // Makes the sound play only once for each funnel.
-                    this.empty2 = false;
+                    this.soundToPlay = false;
                 }
 
                 this.player.transform.position = this.gameObject.transform.position;
@@ -57,10 +56,10 @@ public class FunnelController : MonoBehaviour
             }
 
             // Once red reaches zero, this branch runs only once, so only one reload is started.
-            if (((SpriteRenderer)this.player.GetComponent(typeof(SpriteRenderer))).color.r <= 0 && this.empty == i)
+            if (((SpriteRenderer)this.player.GetComponent(typeof(SpriteRenderer))).color.r <= 0 && this.pulling)
             {
                 this.player.transform.position = this.gameObject.transform.position;
-                this.empty = false;
+                this.pulling = false;
                 this.curtainOpen.SetActive(true);
                 StartCoroutine("ShowAndGamePageLoad");
             }

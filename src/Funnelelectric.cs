@@ -14,20 +14,19 @@ public class Funnelelectric : MonoBehaviour
     public GameObject col;
     public GameObject curtainOpen;
     public GameObject cloud;
-    private bool empty;
-    private bool empty2;
+    private bool pulling;
+    private bool soundToPlay;
     public bool funelectricBool;
 
     public Funnelelectric()
     {
-        this.empty = true;
-        this.empty2 = true;
+        this.pulling = true;
+        this.soundToPlay = true;
     }
 
     public virtual void Update()
     {
-        bool a = true;
-        if (this.funelectricBool == a)
+        if (this.funelectricBool)
         {
             // Within 0.85 units, turns on the collider object and turns off player input.
             if (Vector2.Distance(this.player.transform.position, this.gameObject.transform.position) < 0.85f)
@@ -40,16 +39,15 @@ public class Funnelelectric : MonoBehaviour
 
     public virtual void OnTriggerStay2D(Collider2D collider)
     {
-        bool i = true;
         if (collider.gameObject.tag == "Player")
         {
             // True until the reload is scheduled; the sound flag makes the sound play once.
-            if (this.empty == i)
+            if (this.pulling)
             {
-                if (PlayerPrefs.GetInt("SoundBoolean") == 0 && this.empty2 == i)
+                if (PlayerPrefs.GetInt("SoundBoolean") == 0 && this.soundToPlay)
                 {
                     ((AudioSource)this.gameObject.GetComponent(typeof(AudioSource))).Play();
-                    this.empty2 = false;
+                    this.soundToPlay = false;
                 }
 
                 this.player.transform.position = this.gameObject.transform.position;
@@ -59,10 +57,10 @@ public class Funnelelectric : MonoBehaviour
             }
 
             // Runs once per funnel, so the curtain and reload start only once.
-            if (((SpriteRenderer)this.player.GetComponent(typeof(SpriteRenderer))).color.r <= 0 && this.empty == i)
+            if (((SpriteRenderer)this.player.GetComponent(typeof(SpriteRenderer))).color.r <= 0 && this.pulling)
             {
                 this.player.transform.position = this.gameObject.transform.position;
-                this.empty = false;
+                this.pulling = false;
                 this.curtainOpen.SetActive(true);
                 StartCoroutine("ShowAndGamePageLoad");
             }

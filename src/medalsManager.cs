@@ -21,7 +21,6 @@ public class medalsManager : MonoBehaviour {
     }
 
     void Update () {
-        hasMedalRun = hasMedalRun;
     }
     
     /// <summary>
@@ -30,14 +29,13 @@ public class medalsManager : MonoBehaviour {
     /// </summary>
     public void medalsLoad () {
 
-        bool isInteractable = true;
        for (int a = 1; a <=100; a++) { 
         if(PlayerPrefs.HasKey ("allAttempts"+ a)) {
             GameObject levelmedal = GameObject.Find("Level" + a);
 
             // Locked levels, and cards on a hidden page, are skipped; star references are taken
             // only from unlocked buttons.
-            if(levelmedal != null && levelmedal.GetComponent<Button>().interactable == isInteractable){
+            if(levelmedal != null && levelmedal.GetComponent<Button>().interactable){
                 
                 // Each level button must have at least three children, used in the order bronze,
                 // silver, gold.
