@@ -30,9 +30,9 @@ public class LineController : MonoBehaviour
         {
             this.v_diff = Camera.main.ScreenToWorldPoint(Input.mousePosition) - this.startPos.transform.position;
             this.atan2 = Mathf.Atan2(this.v_diff.y, this.v_diff.x);
-            // 57.29578 turns radians into degrees; for example, a drag straight up gives atan2 =
+            // Rad2Deg turns radians into degrees; for example, a drag straight up gives atan2 =
             // π/2, which is 90°.
-            this.startPos.transform.rotation = Quaternion.Euler(0f, 0f, this.atan2 * 57.29578f);
+            this.startPos.transform.rotation = Quaternion.Euler(0f, 0f, this.atan2 * Mathf.Rad2Deg);
             this.gameObject.transform.position = this.player.transform.position;
             this.gameObject.transform.rotation = this.startPos.transform.rotation;
             // Line length follows the drag only below 1.7 units; past that, the last length is
@@ -67,7 +67,7 @@ public class LineController : MonoBehaviour
                     // Touch input also reads the pointer position, not the touch's own position.
                     this.v_diff = Camera.main.ScreenToWorldPoint(Input.mousePosition) - this.startPos.transform.position;
                     this.atan2 = Mathf.Atan2(this.v_diff.y, this.v_diff.x);
-                    this.startPos.transform.rotation = Quaternion.Euler(0f, 0f, this.atan2 * 57.29578f);
+                    this.startPos.transform.rotation = Quaternion.Euler(0f, 0f, this.atan2 * Mathf.Rad2Deg);
                     this.gameObject.transform.rotation = this.startPos.transform.rotation;
                     if (Vector2.Distance(this.startPos.transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition)) < 1.7f)
                     {
@@ -80,18 +80,18 @@ public class LineController : MonoBehaviour
 
                 if (touches[touchIndex].phase == TouchPhase.Ended)
                 {
-                    float a = -this.v_diff.x * this.gameObject.transform.localScale.x * 120f;
-                    float i = -this.v_diff.y * this.gameObject.transform.localScale.x * 120f;
-                    print("Step3 " + a + " ::  " + i);
+                    float xForce = -this.v_diff.x * this.gameObject.transform.localScale.x * 120f;
+                    float yForce = -this.v_diff.y * this.gameObject.transform.localScale.x * 120f;
+                    print("Step3 " + xForce + " ::  " + yForce);
                     // Cancels when either force axis is within ±1, so a purely horizontal or
                     // vertical fling is also dropped.
-                    if ((a >= -1 && a <= 1) || (i >= -1 && i <= 1))
+                    if ((xForce >= -1 && xForce <= 1) || (yForce >= -1 && yForce <= 1))
                     {
                         Debug.Log("returning... xforce or yforce is less");
                         break;
                     }
 
-                    ((Rigidbody2D)this.player.GetComponent(typeof(Rigidbody2D))).AddForce(new Vector2(a, i));
+                    ((Rigidbody2D)this.player.GetComponent(typeof(Rigidbody2D))).AddForce(new Vector2(xForce, yForce));
                     ((PlayerController)this.player.GetComponent(typeof(PlayerController))).AllAttemptesLess();
                     print("moves1");
                     if (PlayerPrefs.GetInt("SoundBoolean") == 0)

@@ -42,13 +42,13 @@ public class LineController_Tutorial : MonoBehaviour
 		{
 			v_diff = Camera.main.ScreenToWorldPoint(Input.mousePosition) - startPos.transform.position;
 			atan2 = Mathf.Atan2(v_diff.y, v_diff.x);
-			// 57.29578 converts radians to degrees (180 / pi), so the anchor faces the pointer.
-			startPos.transform.rotation = Quaternion.Euler(0, 0, atan2 * 57.29578f);
+			// Rad2Deg converts radians to degrees (180 / pi), so the anchor faces the pointer.
+			startPos.transform.rotation = Quaternion.Euler(0, 0, atan2 * Mathf.Rad2Deg);
 			gameObject.transform.position = player.transform.position;
 			gameObject.transform.rotation = startPos.transform.rotation;
 			// The line stretches with the drag only up to 1.7 units; past that its x scale keeps
 			// the last value below the cap.
-			if (!(Vector2.Distance(startPos.transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition)) >= 1.7f))
+			if (Vector2.Distance(startPos.transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition)) < 1.7f)
 			{
 				distance = Vector2.Distance(startPos.transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition));
 				scale = gameObject.transform.localScale;
@@ -75,14 +75,14 @@ public class LineController_Tutorial : MonoBehaviour
 			print("Step1");
 			if (Time.timeScale != 0)
 			{
-				if (!(touches[index].phase != TouchPhase.Moved))
+				if (touches[index].phase == TouchPhase.Moved)
 				{
 					print("Step2");
 					v_diff = Camera.main.ScreenToWorldPoint(Input.mousePosition) - startPos.transform.position;
 					atan2 = Mathf.Atan2(v_diff.y, v_diff.x);
-					startPos.transform.rotation = Quaternion.Euler(0, 0, atan2 * 57.29578f);
+					startPos.transform.rotation = Quaternion.Euler(0, 0, atan2 * Mathf.Rad2Deg);
 					gameObject.transform.rotation = startPos.transform.rotation;
-					if (!(Vector2.Distance(startPos.transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition)) >= 1.7f))
+					if (Vector2.Distance(startPos.transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition)) < 1.7f)
 					{
 						touchDistance = Vector2.Distance(startPos.transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition));
 						touchScale = gameObject.transform.localScale;
@@ -90,14 +90,14 @@ public class LineController_Tutorial : MonoBehaviour
 						gameObject.transform.localScale = touchScale;
 					}
 				}
-				if (!(touches[index].phase != TouchPhase.Ended))
+				if (touches[index].phase == TouchPhase.Ended)
 				{
 					xForce = -v_diff.x * gameObject.transform.localScale.x * 120;
 					yForce = -v_diff.y * gameObject.transform.localScale.x * 120;
 					print("Step3 " + xForce + " ::  " + yForce);
 					// A release with a tiny force leaves the loop without launching, so the line
 					// stays for another try.
-					if (!(xForce < -1) && xForce <= 1 || !(yForce < -1) && !(yForce > 1))
+					if ((xForce >= -1 && xForce <= 1) || (yForce >= -1 && yForce <= 1))
 					{
 						Debug.Log("returning... xforce or yforce is less");
 						break;

@@ -6,7 +6,7 @@ public class Music : MonoBehaviour
 {
 	private int numberOfTouch;
 	
-	private float a;
+	private float touchDelay;
 	
 	public GameObject MusicOff;
 	
@@ -17,11 +17,11 @@ public class Music : MonoBehaviour
 	private bool MusicPlay;
 
 	/// <summary>
-	/// a starts at 1 so a tap right after load is ignored until Update counts it down.
+	/// touchDelay starts at 1 so a tap right after load is ignored until Update counts it down.
 	/// </summary>
 	public Music()
 	{
-		a = 1;
+		touchDelay = 1;
 		MusicPlay = true;
 	}
 
@@ -49,13 +49,13 @@ public class Music : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each toggle resets a to 1, so taps closer than about ten frames apart are ignored.
+	/// Each toggle resets touchDelay to 1, so taps closer than about ten frames apart are ignored.
 	/// </summary>
 	public virtual void  OnMouseUp()
 	{
-		if (a <= 0 && numberOfTouch == 0)
+		if (touchDelay <= 0 && numberOfTouch == 0)
 		{
-			a = 1;
+			touchDelay = 1;
 			numberOfTouch = 1;
 			MusiceBG.GetComponent<AudioSource>().Stop();
 			MusicOn.SetActive(false);
@@ -63,12 +63,12 @@ public class Music : MonoBehaviour
 			PlayerPrefs.SetInt("MusicBoolean", 1);
 			PlayerPrefs.Save();
 		}
-		// This check runs after the first branch has set a to 1, so one tap never flips the state
-		// twice.
-		if (a <= 0 && numberOfTouch == 1)
+		// This check runs after the first branch has set touchDelay to 1, so one tap never flips
+		// the state twice.
+		if (touchDelay <= 0 && numberOfTouch == 1)
 		{
 			MusiceBG.GetComponent<AudioSource>().Play();
-			a = 1;
+			touchDelay = 1;
 			numberOfTouch = 0;
 			MusicOn.SetActive(true);
 			MusicOff.SetActive(false);
@@ -79,7 +79,7 @@ public class Music : MonoBehaviour
 
 	public virtual void  Update()
 	{
-		if (!(a < 0))
-			a -= 0.1f;
+		if (touchDelay >= 0)
+			touchDelay -= 0.1f;
 	}
 }

@@ -21,7 +21,7 @@ public class TrailRendererController : MonoBehaviour {
 		if(numberAffected_Targets < player.GetComponent<PlayerController>().numberAffectedTargets) 
 			gameObject.transform.parent = null;
 		// Detaches once the x scale drops below this threshold.
-		if(!(player.transform.localScale.x >= 0.3537457f)){
+		if(player.transform.localScale.x < 0.3537457f){
 			gameObject.transform.parent = null;
 		}
 		

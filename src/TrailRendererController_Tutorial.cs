@@ -19,7 +19,7 @@ public class TrailRendererController_Tutorial : MonoBehaviour {
 		if(numberAffected_Targets < player.GetComponent<PlayerController_Tutorial>().numberAffectedTargets) 
 			gameObject.transform.parent = null;
 		// Detaches once the player's x scale falls below this threshold.
-		if(!(player.transform.localScale.x >= 0.3537457f)){
+		if(player.transform.localScale.x < 0.3537457f){
 			gameObject.transform.parent = null;
 		}
 		

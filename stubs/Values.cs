@@ -77,6 +77,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Rad2Deg = 57.29578f;
+
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 
         public static float Min(float a, float b) => Math.Min(a, b);
