@@ -116,11 +116,11 @@ public class CircleFinish : MonoBehaviour
     /// </summary>
     public virtual void levelLockFun()
     {
-        MonoBehaviour.print("nameNextLevel : " + this.nameNextLevel);
+        print("nameNextLevel : " + this.nameNextLevel);
         if (PlayerPrefs.GetInt(this.nameNextLevel) == 0)
         {
             this.levelUpLock = GameObject.Find("UnityAnalyticsEvent");
-            MonoBehaviour.print("gotrun");
+            print("gotrun");
             // The menu is not a level, so no unlock event is sent for it.
             if (this.nameNextLevel == "Menu")
             {
@@ -140,7 +140,7 @@ public class CircleFinish : MonoBehaviour
         yield return new WaitForSeconds(0.4f);
         this.levelUpLock = GameObject.Find("UnityAnalyticsEvent");
         this.curtainOpen.SetActive(true);
-        MonoBehaviour.print("shakaka");
+        print("shakaka");
         StartCoroutine("ShowAndGamePageLoadNext");
     }
 

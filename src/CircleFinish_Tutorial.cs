@@ -115,7 +115,7 @@ public class CircleFinish_Tutorial : MonoBehaviour
         this.curtainOpen.SetActive(true);
         if (this.StopFile)
         {
-            MonoBehaviour.print("shakaka");
+            print("shakaka");
         }
 
         StartCoroutine("ShowAndGamePageLoadNext");
@@ -127,11 +127,11 @@ public class CircleFinish_Tutorial : MonoBehaviour
     /// </summary>
     public virtual void levelLockFun()
     {
-        MonoBehaviour.print("nameNextLevel : " + this.nameNextLevel);
+        print("nameNextLevel : " + this.nameNextLevel);
         if (PlayerPrefs.GetInt(this.nameNextLevel) == 0)
         {
             this.levelUpLock = GameObject.Find("UnityAnalyticsEvent");
-            MonoBehaviour.print("gotrun");
+            print("gotrun");
             ((UnityAnalyticsEventSystemScript)this.levelUpLock.GetComponent(typeof(UnityAnalyticsEventSystemScript))).LevelUnlockEvent(this.nameNextLevel);
         }
     }

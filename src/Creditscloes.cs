@@ -42,7 +42,7 @@ public class Creditscloes : MonoBehaviour
         this.CanvlesC.SetActive(false);
         this.oldCamera.SetActive(false);
         this.MainCamera.SetActive(true);
-        MonoBehaviour.print("shailala");
+        print("shailala");
     }
 
     public virtual void Main()

@@ -24,7 +24,7 @@ public class DispebleMusic : MonoBehaviour
         this.itemstListArray = new List<UnityEngine.GameObject>();
         for (int a = 0; a < this.itemsStots.Length; a++)
         {
-            MonoBehaviour.print(a + "for loop =" + this.itemsStots[a]);
+            print(a + "for loop =" + this.itemsStots[a]);
             this.itemstListArray.Add(this.itemsStots[a]);
         }
     }
@@ -35,7 +35,7 @@ public class DispebleMusic : MonoBehaviour
         this.MusiceBG = GameObject.Find("music");
         // If no object is named "music", a null entry is pushed.
         this.musiceArray.push(this.MusiceBG);
-        MonoBehaviour.print("musiceArray" + this.musiceArray + this.musiceArray.length);
+        print("musiceArray" + this.musiceArray + this.musiceArray.length);
     }
 
     public virtual void Update()

@@ -16,7 +16,7 @@ public class Rate : MonoBehaviour
 	{
 		// A SoundBoolean of 0 means sound is on; the key reads 0 when it has never been set.
 		if (PlayerPrefs.GetInt("SoundBoolean") == 0)
-			((GameObject) this.gameObject).GetComponent<AudioSource>().Play();
+			this.gameObject.GetComponent<AudioSource>().Play();
 	}
 
 	public virtual  void OnMouseUp ()

@@ -14,7 +14,7 @@ public class RestartButton : MonoBehaviour
 	public virtual  void OnMouseDown ()
 	{
 		if (PlayerPrefs.GetInt("SoundBoolean") == 0)
-			((AudioSource) ((GameObject) this.gameObject).GetComponent(typeof(AudioSource))).Play();
+			((AudioSource) this.gameObject.GetComponent(typeof(AudioSource))).Play();
 	}
 
 	/// <summary>

@@ -16,7 +16,7 @@ public class RestartGame : MonoBehaviour
 	{
 		((PlayerController) this.player.GetComponent(typeof(PlayerController))).enabled = false;
 		if (PlayerPrefs.GetInt("SoundBoolean") == 0)
-			((GameObject) this.gameObject).GetComponent<AudioSource>().Play();
+			this.gameObject.GetComponent<AudioSource>().Play();
 	}
 
 	public virtual  void OnMouseUp ()

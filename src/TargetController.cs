@@ -41,7 +41,7 @@ public class TargetController : MonoBehaviour {
 		// the blot's current sprite.
 		numberBlot = Random.Range(0, 6);	
 
-		if(this.gameObject.gameObject.tag == "TargetOn"){
+		if(this.gameObject.tag == "TargetOn"){
 			
 			// The bonus is added to the source's existing pitch on each hit, so it builds up: with
 			// a 0.1 bonus, two hits raise pitch by 0.2.

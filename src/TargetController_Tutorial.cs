@@ -39,7 +39,7 @@ public class TargetController_Tutorial : MonoBehaviour {
 		// The result lies in 0 to 5; 0 leaves the blot sprite unchanged.
 		numberBlot = Random.Range(0, 6);	
 
-		if(this.gameObject.gameObject.tag == "TargetOn"){
+		if(this.gameObject.tag == "TargetOn"){
 			
 			// The pitch accumulates because the bonus is added to the already raised pitch.
 			gameObject.GetComponent<AudioSource>().pitch = gameObject.GetComponent<AudioSource>().pitch + pitch;
