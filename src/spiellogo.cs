@@ -12,7 +12,7 @@ using UnityEngine;
     }
    
     IEnumerator ShowAndGamePageLoad () {
-		// Real-time delay, scaled by Time.timeScale.
+		// Scaled-time delay: it counts with Time.timeScale.
 		yield return new WaitForSeconds (3);
 		Application.LoadLevel("Menu");
 	}
