@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 /// <summary>
 /// When a scene starts, turns off extra music objects that play on awake, so tracks do not overlap.
 /// </summary>
